@@ -415,9 +415,8 @@ namespace SMS_Utility
                 {
                     txtNextRptTimeSt.Text = "Disable";
                 }
-                // A last-report time equal to the Unix epoch is shown as "Never". The check
-                // compares formatted text, so it depends on the format used above.
-                if (txtLastRptTime.Text == "1970/01/01 00:00:00")
+                // A last-report time equal to the Unix epoch is shown as "Never".
+                if (RptTimeInfo.dtLastRptTime == new DateTime(1970, 1, 1))
                 {
                     txtLastRptTime.Text = "Never";
                 }
