@@ -137,9 +137,8 @@ namespace SMS_Utility
         /// </summary>
         private bool SMSTmNow()
         {
-            string strErr, strRst;
+            string strErr;
             bool blFlag = false;
-            int TmOut = frmMain.serialPort1.ReadTimeout;
 
             try
             {
@@ -246,9 +245,8 @@ namespace SMS_Utility
         /// </summary>
         private bool SMSTmSet()
         {
-            string strErr, strRst;
+            string strErr;
             bool blFlag = false;
-            int TmOut = frmMain.serialPort1.ReadTimeout;
 
             try
             {
@@ -339,7 +337,7 @@ namespace SMS_Utility
         /// <returns></returns>
         private bool ReadSMSTime()
         {
-            string strErr, strRst, strDate, strTime;
+            string strErr, strDate, strTime;
             bool blFlag = false;
 
             try
@@ -372,7 +370,6 @@ namespace SMS_Utility
             string strErr;
             string[] strDt = new string[4];
             string[] strTm = new string[4];
-            string strST;
             bool blFlag = false;
             string strReport, strMc;
             uint RptMin;
