@@ -374,14 +374,14 @@ namespace SMS_Utility
             string strReport, strMc;
             uint RptMin;
             uint Report;
-            bool blFlag2 = false;
+            bool blAutoReport = false;
 
             try
             {
                 // A nonzero Report means automatic reporting is enabled. blFlag is combined with
                 // '&=' below, so both device reads must succeed for a true result.
                 blFlag = Getting.getAutoReportDay(out RptMin, out strReport, out Report, out strErr);// [讀取-自動報表啟動狀態]
-                blFlag2 = Convert.ToBoolean(Report);
+                blAutoReport = Convert.ToBoolean(Report);
                 blFlag &= Getting.getSMSNextRptTime(out strDt[1], out strTm[1],                 // 下次報表時間
                                                     out strDt[2], out strTm[2],
                                                     out strDt[3], out strTm[3], out strErr);
@@ -408,7 +408,7 @@ namespace SMS_Utility
                 txtLastRptTime.Text = RptTimeInfo.dtLastRptTime.ToString("yyyy/MM/dd HH:mm:ss");
                 // These overrides run after the texts are set, so a disabled report shows
                 // "Disable" instead of the date the device returned.
-                if (blFlag2  == false)
+                if (blAutoReport == false)
                 {
                     txtNextRptTimeSt.Text = "Disable";
                 }
